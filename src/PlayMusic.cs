@@ -13,7 +13,7 @@ public int currentTrack;
 public bool dead;
 public GameObject player;
 public bool followPlayer;
-public float audio1Volume = .05f;
+public float audio1Volume = .5f;
 public float audio2Volume;
 public float audio3Volume;
 public bool track2Playing;
@@ -40,8 +40,7 @@ public virtual void  Start () {
 public virtual void  Update () {
 
 
-// Set by MainMenu when Start is pressed; fades track 0 down from .05f only while the volume is
-// above .1f.
+// Set by MainMenu when Start is pressed; fades track 0 down from .5f while the volume is above .1f.
 if (fadeOutReady){fadeOut();}
 
 	// Once audio1Volume is at or below .1f, track 1 starts once and then fades in.
@@ -53,6 +52,8 @@ if (fadeOutReady){fadeOut();}
 	audio.clip = track[1];
 	audio.Play();
 	currentTrack = 1;
+	// Ends track 0's wait chain, so only track 1's runs.
+	StopAllCoroutines();
 	StartCoroutine(songWait());
 	}
 	
@@ -61,11 +62,13 @@ if (fadeOutReady){fadeOut();}
 	
 	if (dead){
 	fadeOut2();
-	// Plays track 4 from its start again on every frame while audio2Volume stays at or below .1f.
+	// Once audio2Volume is at or below .1f, track 4 starts once and then fades in.
 	if (audio2Volume > .1f){}else{
+	if (currentTrack != 4){
 	audio.clip = track[4];
 	audio.Play();
 	currentTrack = 4;
+	}
 	fadeIn2();	
 	}
 	}
@@ -73,13 +76,14 @@ if (fadeOutReady){fadeOut();}
 }
 
 /// <summary>
-/// Waits 44 s on track 0 or 80 s on track 1; any other track switches at once, then the wait chains
-/// itself forever.
+/// Waits 44 s on track 0 or 80 s on track 1, then plays the current track again and waits anew; any
+/// other track has no wait, and the chain ends there.
 /// </summary>
 public virtual IEnumerator songWait () {
 	
 	if (currentTrack == 0){yield return new WaitForSeconds(44);}
 	if (currentTrack == 1){yield return new WaitForSeconds(80);}
+	if (currentTrack > 1){yield break;}
 	
 	autoSwitchSongs();
 	

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -74,10 +75,17 @@ public class JobTests {
 	public void Music_PlaysTrack0ThenFadesInTrack1_AndSwitchesAfterItsWaits() {
 		Levels.Register();
 		Engine.Load("MainMenu");
-		Assert.Matches("plays track0.*\n.*plays track1", Heard("wait 0"));
-		Assert.DoesNotContain("plays", Heard("wait 79.5"));
-		Assert.Contains("plays track1", Heard("wait 1"));
+		string menu = Heard("wait 43.5");
+		Assert.Contains("plays track0", menu);
+		Assert.DoesNotContain("track1", menu);
+		Assert.Contains("plays track0", Heard("wait 1"));
+		Play("W", "click 512 500");
+		Assert.Contains("plays track1", Heard("wait 2.5"));
+		Assert.Single(Regex.Matches(Heard("wait 80"), "plays track1"));
 		Assert.InRange(Script<AudioSource>("MainMenuCamera").volume, 0.05f, 0.06f);
+
+		Script<PlayMusic>("MainMenuCamera").dead = true;
+		Assert.Equal(new[] { "track4" }, Regex.Matches(Heard("wait 100"), @"plays (\w+)").Select(m => m.Groups[1].Value));
 	}
 
 	[Fact]

@@ -150,6 +150,8 @@ namespace UnityEngine {
 			});
 		}
 
+		public void StopAllCoroutines() => routines.Clear();
+
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => StartCoroutine(Repeat(methodName, time, repeatRate));
 
 		IEnumerator Repeat(string methodName, float time, float repeatRate) {
