@@ -59,12 +59,18 @@ public class Player2MoveForward : MonoBehaviour {
 				if(contactStop && Input.GetKeyDown(KeyCode.UpArrow)){
 					movementDirection = player2ShipShape.transform.forward;
 					contactStop = false;
+					// This thrust starts afresh at 10, and only with gas does it move the ship.
+					speed = 10;
+					if (!outofGas) {
+						stopped = false;
+						player2Control.gasPercentage -= 10;
+					}
 					Instantiate (fartEffect, fartEffectPoint.transform.position, fartEffectPoint.transform.rotation);
 					audioScript.AudioPlayerMove();
 
 				}
 
-				if(outofGas == false && Input.GetKeyDown(KeyCode.UpArrow)){
+				else if(outofGas == false && Input.GetKeyDown(KeyCode.UpArrow)){
 
 					Instantiate (fartEffect, fartEffectPoint.transform.position, fartEffectPoint.transform.rotation);
 

@@ -60,6 +60,9 @@ movementDirection = -playerShipShape.transform.forward;
 
 contactStop = false;
 
+// This W is the thrust out of the stop: it starts afresh at 10, and only with gas does it move the ship.
+speed = 10;
+if (!outofGas){stopped = false; playerControl.gasPercentage = playerControl.gasPercentage - 10;}
 
 Object.Instantiate(fartEffect, fartEffectPoint.transform.position, fartEffectPoint.transform.rotation);
 		
@@ -71,7 +74,7 @@ print("2222");
 
 
 
-if (!outofGas&&Input.GetKeyDown(KeyCode.W)){
+else if (!outofGas&&Input.GetKeyDown(KeyCode.W)){
 
 		Object.Instantiate(fartEffect, fartEffectPoint.transform.position, fartEffectPoint.transform.rotation);
 		audioScript.AudioPlayerMove(); // *Player 1

@@ -124,7 +124,8 @@ public class JobTests {
 		Assert.InRange(stopped.x, -150.3f, -149.7f);
 		Play("A for 0.9", "W", "wait 1");
 		Assert.Equal(stopped.x, Position("PlayerHolder").x, 1);
-		Assert.True(Position("PlayerHolder").z < -9);
+		Assert.Equal(-10.2f, Position("PlayerHolder").z, 1);
+		Assert.Single(All("FartEffect(Clone)"));
 	}
 
 	[Fact]
@@ -135,6 +136,11 @@ public class JobTests {
 		Assert.Equal(-10.2f, Position("Player2Holder").z, 1);
 		Assert.Single(All("FartEffect(Clone)"));
 		Assert.StartsWith("playerMove", Playing());
+
+		Put("Player2Holder", 152, 0);
+		Play("UpArrow", "wait 1");
+		Assert.Equal(-10.2f, Position("Player2Holder").z, 1);
+		Assert.Equal(2, All("FartEffect(Clone)").Count);
 	}
 
 	[Fact]
@@ -148,7 +154,7 @@ public class JobTests {
 		Assert.True(dropping.small.active);
 		Assert.StartsWith("poopPickup", Playing());
 
-		Play("A for 1.8", "W", "wait 2", "Space");
+		Play("A for 1.8", "W", "wait 4", "Space");
 		Assert.False(player.hasPoop);
 		Assert.Equal(10, player.poopPercentage);
 		Assert.True(Script<PlayerRotate>("PlayerShip").depositSizes[0].active);
@@ -227,7 +233,7 @@ public class JobTests {
 		Start("MainMenu");
 		GameObject menu = GameObject.Find("MainMenuCamera");
 		Play("W", "click 512 500");
-		for (int delivery = 0; delivery < 10; delivery++) Play("W", "wait 8", "Space", "A for 1.8", "W", "wait 8", "Space", "A for 1.8");
+		for (int delivery = 0; delivery < 10; delivery++) Play("W", "wait 16", "Space", "A for 1.8", "W", "wait 16", "Space", "A for 1.8");
 		Assert.Single(Drawn("player1WinTex"));
 		Vector3 position = Position("PlayerHolder");
 		Play("W", "wait 1");
