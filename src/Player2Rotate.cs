@@ -98,8 +98,8 @@ public class Player2Rotate : MonoBehaviour {
 	public virtual void OnTriggerStay(Collider other){
 		if (other.tag == "artifact" && player2Control.hasArtifact == false) {
 
-			// Right and left Ctrl are handled in separate blocks; since both use GetKeyDown,
-			// pressing both in one frame runs both blocks.
+			// Right and left Ctrl are handled in separate blocks; pressing both in one frame runs
+			// only the first.
 			if (Input.GetKeyDown (KeyCode.RightControl)) {
 
 				Destroy (other.gameObject);
@@ -117,7 +117,7 @@ public class Player2Rotate : MonoBehaviour {
 				player2Control.hasArtifact = true;
 			}
 
-			if (Input.GetKeyDown (KeyCode.LeftControl)) {
+			else if (Input.GetKeyDown (KeyCode.LeftControl)) {
 				Destroy (other.gameObject);
 
 				if (other.name == "Carrot") {
@@ -146,7 +146,7 @@ public class Player2Rotate : MonoBehaviour {
 					}
 
 
-					if (Input.GetKeyDown (KeyCode.LeftControl)) {
+					else if (Input.GetKeyDown (KeyCode.LeftControl)) {
 						poopHealth.health -= 5;
 						poopHoldingVisual.active = true;
 						player2Control.hasPoop = true;
@@ -170,15 +170,14 @@ public class Player2Rotate : MonoBehaviour {
 					poopHoldingVisual.active = false;
 					player2Control.hasPoop = false;
 					player2Control.poopPercentage = player2Control.poopPercentage + 10;
-					// depositSizes needs an entry for every delivery; a second block firing in the
-					// same frame uses the next index.
+					// depositSizes needs an entry for every delivery.
 					depositSizes [currentDepositLevel].active = true;
 					currentDepositLevel++;
 					player2Control.gasPercentage = 100;
 					audioScript.DepositPoop ();
 				}
 
-				if (Input.GetKeyDown (KeyCode.LeftControl)) {
+				else if (Input.GetKeyDown (KeyCode.LeftControl)) {
 					poopHoldingVisual.active = false;
 					player2Control.hasPoop = false;
 					player2Control.poopPercentage = player2Control.poopPercentage + 10;
@@ -213,7 +212,7 @@ public class Player2Rotate : MonoBehaviour {
 					}
 				}
 
-				if (Input.GetKeyDown (KeyCode.LeftControl)) {
+				else if (Input.GetKeyDown (KeyCode.LeftControl)) {
 					player2Control.hasArtifact = false;
 					player2Control.artifactCount++;
 
@@ -246,7 +245,7 @@ public class Player2Rotate : MonoBehaviour {
 				audioScript.DepositCoin ();
 			}
 
-			if (Input.GetKeyDown (KeyCode.LeftControl)){
+			else if (Input.GetKeyDown (KeyCode.LeftControl)){
 				pickupHoldingVisual.active = false;
 				player2Control.hasPickup = false;
 				StartCoroutine (ActivateLaser ());
