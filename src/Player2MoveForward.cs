@@ -37,10 +37,6 @@ public class Player2MoveForward : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 
-		CharacterController controller;
-		controller = (CharacterController)GetComponent (typeof(CharacterController));
-
-
 		// Gas slowly refills at 1 per second all the time; while stopped, the steps below add 2
 		// more per second.
 		player2Control.gasPercentage+= Time.deltaTime;

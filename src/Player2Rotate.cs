@@ -49,9 +49,6 @@ public class Player2Rotate : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 
-		CharacterController controller;
-		controller = (CharacterController)GetComponent (typeof(CharacterController));
-
 		if (Input.GetKey (KeyCode.LeftArrow)) {
 			transform.Rotate (-Vector3.up * rotateSpeed * Time.deltaTime);
 

@@ -36,8 +36,6 @@ stopped = true;
 
 public virtual void  Update () {
 
-	CharacterController controller = GetComponent(typeof(CharacterController)) as CharacterController;
-	
 	// Gas refills 1% per second always, plus 2% more per second while stopped.
 	playerControl.gasPercentage = playerControl.gasPercentage + Time.deltaTime;
 	

@@ -49,9 +49,6 @@ public class PlayerRotate : MonoBehaviour {
 	
 	public virtual void Update () {
 
-		CharacterController controller;
-		controller = (CharacterController)GetComponent (typeof(CharacterController));
-
 		if (Input.GetKey (KeyCode.A)) {
 			transform.Rotate (-Vector3.up * rotateSpeed * Time.deltaTime);
 		}

@@ -98,7 +98,4 @@ namespace UnityEngine {
 	public class Collider : Component {
 		public float radius = 0.5f;
 	}
-
-	public class CharacterController : Collider {
-	}
 }
