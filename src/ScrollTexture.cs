@@ -22,10 +22,9 @@ public class ScrollTexture : MonoBehaviour {
 
 	public virtual void OnTriggerEnter(Collider other){
 		print ("asdfasdf");
-		GameObject clone;
 		// On any trigger contact a new tile spawns at the start marker and this one is destroyed,
 		// so the scroll loops.
-		clone = (GameObject)Instantiate (theTexture, begin.transform.position, Quaternion.identity);
+		Instantiate (theTexture, begin.transform.position, Quaternion.identity);
 		Destroy (gameObject);
 
 	}
