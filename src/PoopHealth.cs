@@ -7,12 +7,8 @@ public class PoopHealth : MonoBehaviour {
 	public GameObject big;
     public GameObject small;
 
-    public int health; 
+    public int health = 10;
     public float rotateSpeed;
-
-    public PoopHealth() {
-        this.health = 10;
-    }
 
     public void Start() {
     }
