@@ -25,10 +25,10 @@ public virtual void  Update () {
 		transform.Rotate(rotateSpeed1 * Time.deltaTime,rotateSpeed2 * Time.deltaTime,rotateSpeed3 * Time.deltaTime);	
 	
 		
-		Vector3 cd = endPoint.transform.position;
+		Vector3 target = endPoint.transform.position;
  
 		// Get Vector3 direction from transform.position to the end point
-		Vector3 direction = cd - transform.position;
+		Vector3 direction = target - transform.position;
 		 
 		// Normalize direction
 		direction.Normalize ();
@@ -36,7 +36,7 @@ public virtual void  Update () {
 		// Calculate new position
 		transform.position += direction * (speed * Time.deltaTime);
 		
-		float distanceFromUse = Vector3.Distance(cd, transform.position);
+		float distanceFromUse = Vector3.Distance(target, transform.position);
 	
 	// Counts as reaching the end point within 10 units, so a fast speed cannot overshoot by less
 	// than that.
